@@ -73,6 +73,7 @@ public static class Scenes
 
 	static void Settings()
 	{
+		new GameObject("inapps").AddComponent<IntegerInApps>();
 		settingsController settings = new GameObject("settings").AddComponent<settingsController>();
 		settings.bg = Texture("bg");
 		settings.title = Texture("title");

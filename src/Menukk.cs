@@ -19,6 +19,8 @@ public class Menukk : MonoBehaviour {
 		iTween.ScaleTo(playbtn, iTween.Hash("x",1.2f,"y",1.2f,"time",0.75f, "delay",1.75,"easeType",iTween.EaseType.easeOutBack));
 		iTween.ScaleTo(settingsbtn, iTween.Hash("x",1.370f,"y",1.370f,"time",0.75f, "delay",1.99,"easeType",iTween.EaseType.easeOutBack));
 		iTween.ScaleTo(moregamesbtn, iTween.Hash("x",1.370,"y",1.370,"time",0.75, "delay",1.99,"easeType",iTween.EaseType.easeOutBack));
+		// The intro is over once the buttons have scaled in, at 2.74 s; then the more-games button punches.
+		Invoke("punchfun",2.74f);
 		
 		// Matches the 2-second intro, so the menu ad appears after the animation ends.
 		Invoke("delayrunaction",2f);

@@ -31,11 +31,11 @@ public class bowupgradeScript : MonoBehaviour {
 
 	void Start()
 	{
-		print("PlayerPrefs.GetInt bow1buy : "+PlayerPrefs.GetInt("bow2buy"));
+		print("PlayerPrefs.GetInt bow1buy : "+PlayerPrefs.GetInt("bow1buy"));
 		print("PlayerPrefs.GetInt bow2buy : "+PlayerPrefs.GetInt("bow2buy"));
-		print("PlayerPrefs.GetInt bow3buy : "+PlayerPrefs.GetInt("bow2buy"));
-		print("PlayerPrefs.GetInt bow4buy : "+PlayerPrefs.GetInt("bow2buy"));
-		print("PlayerPrefs.GetInt bow5buy : "+PlayerPrefs.GetInt("bow2buy"));
+		print("PlayerPrefs.GetInt bow3buy : "+PlayerPrefs.GetInt("bow3buy"));
+		print("PlayerPrefs.GetInt bow4buy : "+PlayerPrefs.GetInt("bow4buy"));
+		print("PlayerPrefs.GetInt bow5buy : "+PlayerPrefs.GetInt("bow5buy"));
 
 		// PlayerPrefs.GetInt returns 0 for a key never written, so on a fresh install every bow
 		// from 2 to 6 loads as not owned.
@@ -278,7 +278,9 @@ public class bowupgradeScript : MonoBehaviour {
 	}
 	void runAdd()
 	{
-	
+		if (PromiseAdsManager.Instance) {
+			PromiseAdsManager.Instance.ShowAd(GameState.OTHERS);
+		}
 	}
 
 	/// <summary>
@@ -610,10 +612,8 @@ public class bowupgradeScript : MonoBehaviour {
 				Application.LoadLevelAsync("store"); 
 			}
 
-			// Only the buy button is tested here. The equip button sits in almost the same place
-			// and is not tested, so equipping an owned bow works only when its rectangle overlaps
-			// the buy button.
-			if(buybtn.GetScreenRect().Contains(Input.mousePosition))
+			// The buy and equip buttons sit in almost the same place; a tap on either buys or equips.
+			if(buybtn.GetScreenRect().Contains(Input.mousePosition) || equip.GetScreenRect().Contains(Input.mousePosition))
 			{
 				selectBowOnCondition();
 			}
@@ -659,6 +659,7 @@ public class bowupgradeScript : MonoBehaviour {
 		{
 			statustext.text="SELECTED";
 			BowSwitcher.currentBow=1;
+			showbutton("equiped");
 		}
 		if(bow_to_select==2)
 		{

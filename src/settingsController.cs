@@ -142,6 +142,8 @@ public class settingsController : MonoBehaviour
 			{
 				if(promobtn.GetScreenRect().Contains(Input.mousePosition) && promobtn.gameObject.activeInHierarchy)
 				{
+					GoogleIAB.purchaseProduct( IntegerInApps.Instance.allSkus[1] , "payload that gets stored and returned" );
+					promofun();
 				}
 				if(backbtn.GetScreenRect().Contains(Input.mousePosition))
 				{

@@ -16,6 +16,14 @@ public class JobTests : Game
 		Assert.Equal(1.2f, Named("playbtn").transform.localScale.x);
 		Assert.Equal(1.37f, Named("settingsbtn").transform.localScale.y);
 		Assert.Equal(1.37f, Named("moregamesbtn").transform.localScale.x);
+
+		// Once the buttons are in, the more-games button punches every 3 s and settles back.
+		Steps("wait:1.86");
+		Assert.NotEqual(1.37f, Named("moregamesbtn").transform.localScale.x);
+		Steps("wait:1.5");
+		Assert.Equal(1.37f, Named("moregamesbtn").transform.localScale.x);
+		Steps("wait:1.5");
+		Assert.NotEqual(1.37f, Named("moregamesbtn").transform.localScale.x);
 	}
 
 	[Fact]
@@ -40,6 +48,14 @@ public class JobTests : Game
 		Assert.Equal(0.35f, Named("soundoff").transform.position.x);
 		Assert.Equal(0.28f, Named("bribevia_title").transform.position.y);
 		Assert.Equal(512, Named("bribevia_title").guiTexture.pixelInset.width, 3);
+
+		string said = Steps("tap:promobtn");
+		Assert.Contains("purchase allbows: unpaid", said);
+		Assert.True(Shown("promobtn"));
+		for (int bow = 2; bow <= 6; bow++)
+			PlayerPrefs.SetInt("bow" + bow + "buy", 1);
+		Steps("wait:2");
+		Assert.False(Shown("promobtn"));
 		Assert.Contains("load: menupage", Steps("tap:backbtn"));
 	}
 
@@ -63,7 +79,7 @@ public class JobTests : Game
 	[Fact]
 	public void BowUpgradeBuysWhatTheMoneyCoversAndGoesOn()
 	{
-		Play("level", "complete:1,4200,0,60", "load:upgrade", "wait:3", "tap:boww2", "tap:buybtn", "tap:boww3", "tap:buybtn");
+		string said = Play("level", "complete:1,4200,0,60", "load:upgrade", "wait:3", "tap:boww2", "tap:buybtn", "tap:boww3", "tap:buybtn");
 
 		Assert.Equal("NOT  ENOUGH  MONEY", Text("statustext"));
 		Assert.Equal("1200", Text("money"));
@@ -71,6 +87,7 @@ public class JobTests : Game
 		Assert.Equal(0, PlayerPrefs.GetInt("bow3buy"));
 		Assert.Equal(1200, PlayerPrefs.GetInt("archerymoney"));
 		Assert.Equal(2, BowSwitcher.currentBow);
+		Assert.Contains("ad: OTHERS", said);
 
 		GameController.leveltoload = 2;
 		Assert.Contains("load: level2 is not in this build", Steps("tap:nextbtn"));

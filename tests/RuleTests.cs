@@ -47,7 +47,9 @@ public class RuleTests : Game
 		PlayerPrefs.SetInt("archerymoney", 5000);
 		PlayerPrefs.SetInt("bow4buy", 1);
 		BowSwitcher.currentBow = 4;
-		Play("upgrade");
+		string said = Play("upgrade");
+		Assert.Contains("bow4buy : 1", said);
+		Assert.Contains("bow3buy : 0", said);
 		Assert.True(Shown("bow04") && Shown("bowinfo4") && Shown("equiped"));
 		Assert.False(Shown("bow01") || Shown("buybtn"));
 
@@ -70,6 +72,11 @@ public class RuleTests : Game
 		Steps("tap:equip");
 		Assert.Equal("SELECTED", Text("statustext"));
 		Assert.Equal(4, BowSwitcher.currentBow);
+		Assert.True(Shown("equiped") && !Shown("equip"));
+
+		// The equip button's left edge, outside the buy button, equips bow 1.
+		Steps("tap:boww1", "tap:520,60");
+		Assert.Equal(1, BowSwitcher.currentBow);
 		Assert.True(Shown("equiped") && !Shown("equip"));
 	}
 
@@ -154,5 +161,6 @@ public class RuleTests : Game
 		Assert.Equal(-3, Named("target_y").transform.position.y);
 		Steps("wait:1");
 		Assert.Equal(11, Named("target_x").transform.position.x);
+		Assert.Equal(3, Named("target_y").transform.position.y);
 	}
 }
