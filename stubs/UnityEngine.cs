@@ -266,7 +266,8 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public const double frameSeconds = 0.02;
+		/// <summary>A power of two, so that times are exact in float however long the game runs.</summary>
+		public const double frameSeconds = 1.0 / 64;
 		public static long frame;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
