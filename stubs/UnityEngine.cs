@@ -91,10 +91,8 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Component
 		{
-			foreach (GameObject o in Engine.objects)
-				if (o.activeInHierarchy && o.GetComponent<T>() != null)
-					return o.GetComponent<T>();
-			return null;
+			GameObject found = Engine.objects.Find(o => o.activeInHierarchy && o.GetComponent<T>() != null);
+			return found == null ? null : found.GetComponent<T>();
 		}
 	}
 
@@ -204,7 +202,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Engine.invokes.Add(new KeyValuePair<double, Action>(Engine.frame * Engine.frameSeconds + time, () => Call(methodName)));
+			Engine.invokes.Add(new KeyValuePair<double, Action>(Time.time + time, () => Call(methodName)));
 		}
 
 		internal void Call(string methodName)
@@ -290,8 +288,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in now)
 				if (b.started && Runs(b))
 					b.Call("Update");
-			double time = frame * frameSeconds + 1e-9;
-			foreach (KeyValuePair<double, Action> due in invokes.FindAll(i => i.Key <= time))
+			foreach (KeyValuePair<double, Action> due in invokes.FindAll(i => i.Key <= Time.time))
 			{
 				invokes.Remove(due);
 				due.Value();

@@ -10,6 +10,11 @@ public class RuleTests : Game
 			PlayerPrefs.SetInt("bow" + bow + "buy", bow <= upTo ? 1 : 0);
 	}
 
+	static bool[] OffersShown()
+	{
+		return new[] { Shown("buyNoAds"), Shown("buyAllBows"), Shown("buyAllBowsLevels") };
+	}
+
 	[Fact]
 	public void StoreHidesEachOfferByItsOwnRuleAndIgnoresTapsOnHiddenOnes()
 	{
@@ -17,19 +22,19 @@ public class RuleTests : Game
 		OwnBows(5);
 		PlayerPrefs.SetInt("archerylocks", 15);
 		Play("store");
-		Assert.Equal(new[] { false, true, true }, new[] { Shown("buyNoAds"), Shown("buyAllBows"), Shown("buyAllBowsLevels") });
+		Assert.Equal(new[] { false, true, true }, OffersShown());
 		Assert.DoesNotContain("purchase", Steps("tap:buyNoAds"));
 
 		PlayerPrefs.SetString("NoAds", "false");
 		OwnBows(6);
 		PlayerPrefs.SetInt("archerylocks", 14);
 		Play("store");
-		Assert.Equal(new[] { true, false, true }, new[] { Shown("buyNoAds"), Shown("buyAllBows"), Shown("buyAllBowsLevels") });
+		Assert.Equal(new[] { true, false, true }, OffersShown());
 		Assert.DoesNotContain("purchase", Steps("tap:buyAllBows"));
 
 		PlayerPrefs.SetInt("archerylocks", 15);
 		Play("store");
-		Assert.Equal(new[] { true, false, false }, new[] { Shown("buyNoAds"), Shown("buyAllBows"), Shown("buyAllBowsLevels") });
+		Assert.Equal(new[] { true, false, false }, OffersShown());
 	}
 
 	[Fact]
