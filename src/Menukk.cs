@@ -13,9 +13,9 @@ public class Menukk : MonoBehaviour {
 		// Buttons scale in from 1.75 s, so they pop up as the 2-second title and shooter slides
 		// finish.
 		iTween.FadeTo(blackimg, iTween.Hash("alpha", 0, "time", 0.3));
-		iTween.MoveTo(title.gameObject, iTween.Hash("z", -3.2f, "time", 2,"easeType",iTween.EaseType.easeOutCubic));
+		iTween.MoveTo(title, iTween.Hash("z", -3.2f, "time", 2,"easeType",iTween.EaseType.easeOutCubic));
 		
-		iTween.MoveTo(shooter.gameObject, iTween.Hash("y", 1, "time", 2,"easeType",iTween.EaseType.easeOutCubic));
+		iTween.MoveTo(shooter, iTween.Hash("y", 1, "time", 2,"easeType",iTween.EaseType.easeOutCubic));
 		iTween.ScaleTo(playbtn, iTween.Hash("x",1.2f,"y",1.2f,"time",0.75f, "delay",1.75,"easeType",iTween.EaseType.easeOutBack));
 		iTween.ScaleTo(settingsbtn, iTween.Hash("x",1.370f,"y",1.370f,"time",0.75f, "delay",1.99,"easeType",iTween.EaseType.easeOutBack));
 		iTween.ScaleTo(moregamesbtn, iTween.Hash("x",1.370,"y",1.370,"time",0.75, "delay",1.99,"easeType",iTween.EaseType.easeOutBack));
@@ -35,7 +35,7 @@ public class Menukk : MonoBehaviour {
 	void punchfun () {
 		// Calls itself on completion, so once started it repeats every 3 s (2 s delay plus 1 s
 		// punch).
-		iTween.PunchScale(moregamesbtn.gameObject, iTween.Hash("x", 0.5, "y", 0.5, "time", 1, "delay", 2,"onComplete","punchfun","onCompleteTarget",gameObject));
+		iTween.PunchScale(moregamesbtn, iTween.Hash("x", 0.5, "y", 0.5, "time", 1, "delay", 2,"onComplete","punchfun","onCompleteTarget",gameObject));
 	}
 	
 	// Update is called once per frame

@@ -111,7 +111,7 @@ public class levelcompleteScript : MonoBehaviour
 		bonus_t.text=GameController.bonusscore.ToString();
 		total_t.text=GameController.totalscore.ToString();
 		coins_t.text=GameController.score.ToString();
-		MonoBehaviour.print("trace currentlevel:"+GameController.currentLevel);
+		print("trace currentlevel:"+GameController.currentLevel);
 		
 		// Each branch below only ever raises the stored unlock value and never lowers it.
 		int locklevels=PlayerPrefs.GetInt("archerylocks");

@@ -30,7 +30,7 @@ public class settingsController : MonoBehaviour
 		bookbg.transform.position=new Vector3(0.2f,0.09f,0.2f);
 		iTween.FadeTo(bookbg.gameObject,iTween.Hash("alpha",0.5f,"time",0.5f,"delay",0.5f));
 		
-		guiControl.buttoncalculations(bribevia_title.gameObject.guiTexture.pixelInset.width,bribevia_title.gameObject.guiTexture.pixelInset.height,1280,480);
+		guiControl.buttoncalculations(bribevia_title.pixelInset.width,bribevia_title.pixelInset.height,1280,480);
 		bribevia_title.pixelInset=new Rect(0,0,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		bribevia_title.transform.position=new Vector3(0.28f,1.36f,0.2f);
 		iTween.MoveTo(bribevia_title.gameObject,iTween.Hash("y",0.28f,"time",0.8f,"delay",1.3f));
@@ -39,7 +39,7 @@ public class settingsController : MonoBehaviour
 		fb.transform.position=new Vector3(0.584f,1.53f,2.0f);
 		iTween.MoveTo(fb.gameObject,iTween.Hash("y",0.53f,"time",0.8f,"delay",1.5f));
 		
-		guiControl.buttoncalculations(promobtn.gameObject.guiTexture.pixelInset.width,promobtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		guiControl.buttoncalculations(promobtn.pixelInset.width,promobtn.pixelInset.height,1280,480);
 		promobtn.pixelInset=new Rect(0,0,Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 		iTween.MoveTo(promobtn.gameObject,iTween.Hash("y",0.23f,"time",0.8f,"delay",1.5f));
 		

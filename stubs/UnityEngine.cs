@@ -115,7 +115,6 @@ namespace UnityEngine
 			return Engine.objects.Find(o => o.name == name && o.activeInHierarchy);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
