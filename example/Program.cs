@@ -1,5 +1,6 @@
-// The start: builds one scene as the engine would (Scenes), runs the steps, then prints each object
-// of the scene and each saved pref. Run: dotnet run --project example -- SCENE [STEP ...]
+// Runs the game without Unity: builds one scene as the engine would (Scenes), runs the steps, then
+// prints each object of the scene and each saved pref.
+// Run: dotnet run --project example -- SCENE [STEP ...]
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -46,7 +47,7 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>Runs one step of the start's command line.</summary>
+	/// <summary>Runs one step given on the command line.</summary>
 	public static void Step(string step)
 	{
 		int colon = step.IndexOf(':');

@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// Each test starts from clean PlayerPrefs and statics, builds the example's scenes and drives
-/// them with the start's steps; Play and Steps return what was printed meanwhile.
+/// them with the example's steps; Play and Steps return what was printed meanwhile.
 /// </summary>
 public abstract class Game
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test for each of the game's jobs.</summary>
+/// <summary>One short test for each thing the game does.</summary>
 public class JobTests : Game
 {
 	[Fact]

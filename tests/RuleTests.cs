@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, related cases grouped.</summary>
+/// <summary>The rules the game's pages and parts rest on, related cases grouped.</summary>
 public class RuleTests : Game
 {
 	static void OwnBows(int upTo)
