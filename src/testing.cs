@@ -6,7 +6,7 @@ using UnityEngine;
 public class testing : MonoBehaviour 
 {
 	private Camera cam2,cam1;
-	private bool tst;
+	private bool cam2on;
 	// Use this for initialization
 	void Start () 
 	{
@@ -14,8 +14,8 @@ public class testing : MonoBehaviour
 		// Cached before the main camera is disabled, because Camera.main only finds enabled
 		// cameras.
 		cam1=Camera.main;
-		cam2.enabled=tst;
-		Camera.main.enabled=!tst;
+		cam2.enabled=cam2on;
+		Camera.main.enabled=!cam2on;
 	}
 	
 	// Update is called once per frame
@@ -23,9 +23,9 @@ public class testing : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			cam2.enabled=!tst;
-			cam1.enabled=tst;
-			tst=!tst;
+			cam2.enabled=!cam2on;
+			cam1.enabled=cam2on;
+			cam2on=!cam2on;
 		}
 	}
 }
